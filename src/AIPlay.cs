@@ -241,6 +241,6 @@ public class AIPlay : MonoBehaviour {
 			}
 
 		print("POST-deDUPE "+ posiBoards.Count +" "+ endsBoards.Count +" "+countDupe +" "+ moveBoards.Count);
-		UnityXMLSerializer.SerializeToXMLFile ("TerminalPositions.xml", posiBoards, true);
+		UnityXMLSerializer.SerializeToXMLFile<List<AIBoard>> ("TerminalPositions.xml", posiBoards, true);
 	}
 }
