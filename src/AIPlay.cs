@@ -193,7 +193,7 @@ public class AIPlay : MonoBehaviour {
 		endsWinBoards.AddRange (endsBoards);
 		// Boards where scoreO equals scoreX count as wins in this list.
 		endsWinBoards.RemoveAll (x=> x.scoreO < x.scoreX );
-		posiBoards = UnityXMLSerializer.DeserializeFromXMLFile<List<AIBoard>> ("TerminalPositions.xml");
+		posiBoards = UnityXMLSerializer.DeserializeFromXMLFile<List<AIBoard>> ("TerminalPositions.xml") ?? new List<AIBoard> ();
 		posiWinBoards.AddRange (posiBoards);
 		posiWinBoards.RemoveAll (x=> x.scoreO < x.scoreX );
 

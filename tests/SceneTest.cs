@@ -1,0 +1,72 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// A scene built by the start, on a preferences file of the test's own, with the scripts' statics as a
+/// new process has them.
+/// </summary>
+public abstract class SceneTest : IDisposable {
+    protected readonly string dir = Directory.CreateTempSubdirectory().FullName;
+    protected Scene scene;
+
+    protected SceneTest() {
+        PlayerPrefs.path = Path.Combine(dir, "prefs.json");
+        scene = NewProcess();
+    }
+
+    /// <summary>A restart: statics afresh, preferences read again from their file, a new scene after one frame.</summary>
+    protected Scene NewProcess() {
+        foreach (Type type in typeof(Options).Assembly.GetTypes().Where(t => !t.Name.StartsWith("<"))) {
+            foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral)) {
+                field.SetValue(null, null);
+            }
+            type.TypeInitializer?.Invoke(null, null);
+        }
+        PlayerPrefs.path = PlayerPrefs.path;
+        Scene fresh = new Scene();
+        fresh.Frame();
+        return fresh;
+    }
+
+    /// <summary>Each line as a person types it; each must reach its button.</summary>
+    protected void Run(params string[] lines) {
+        foreach (string line in lines) {
+            Assert.Null(scene.Line(line));
+        }
+    }
+
+    protected string Top => scene.top.gameObject.name;
+
+    protected T At<T>(string path) where T : Component => scene.canvas.transform.GetComponentsInChildren<T>().First(c => scene.PathOf(c) == path);
+
+    protected string TextAt(string path) => At<Text>(path).text;
+
+    protected bool Shown(string path) => At<Transform>(path).gameObject.activeInHierarchy;
+
+    protected string Cells => string.Concat(scene.play.button.Select(b => b.image.sprite.name[0]));
+
+    /// <summary>From the splash to the menu with profile P1.</summary>
+    protected void ToMenu(params string[] options) {
+        Run("Start", "P1", "OK");
+        if (options.Length > 0) {
+            Run("Options");
+            Run(options);
+            Run("OK");
+        }
+    }
+
+    /// <summary>To the bet screen of a first game, past the help that a new profile's first game opens.</summary>
+    protected void ToGame(params string[] options) {
+        ToMenu(options);
+        Run("Game", "Close", "Game");
+    }
+
+    public void Dispose() {
+        Directory.Delete(dir, true);
+    }
+}
