@@ -34,12 +34,13 @@ public class AIPlay : MonoBehaviour {
 		playBoards.Add (emptyBoard);
 	}
 	/// <summary>
-	/// Replays the live board's moves from an empty board, so cells and turn follow the move
-	/// history rather than being copied.
+	/// Replays the live board's moves from an empty board whose turn starts with the side that moved
+	/// first in this game, so cells and turn follow the move history rather than being copied.
 	/// </summary>
 	public int compMove (int compLvl,int player)
 	{
 	AIBoard clone = new AIBoard();
+		clone.turn = iBoard.turn.firstMove == 1;
 		for(int i = 1; i <= iBoard.order; i++) {
 			clone.toPlayed(iBoard.move[i]);
 		}
