@@ -196,8 +196,8 @@ public class Play : MonoBehaviour {
 	/// </summary>
 	public void undoPlay ()
 	{
-		//gameEnd
-		if (gameEnd) {
+		//gameEnd: Update clears the flag once the end is shown, so the board is asked again
+		if (isGameEnd (this)) {
 			gameEnd = false;
 			
 			for (int i = 0; i < 9; i++) {

@@ -361,7 +361,7 @@ public class Scene {
         foreach (Component c in top.GetComponentsInChildren<Component>().Where(c => c.gameObject.activeInHierarchy)) {
             Blink blink = c.GetComponent<Blink>();
             string mark = blink != null && blink.nextBlink && !blink.stopBlink ? " *" : "";
-            if (c is Text text && text.text != "") {
+            if (c is Text text && text.text != "" && c.GetComponent<InputField>() == null) {
                 shown.AppendLine(PathIn(top, c) + ": " + text.text + mark);
             }
             if (c is Image image && image.sprite != null) {

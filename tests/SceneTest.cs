@@ -66,6 +66,19 @@ public abstract class SceneTest : IDisposable {
         Run("Game", "Close", "Game");
     }
 
+    /// <summary>Both sides people, one bet of each kind: O minor OOO, X minor XXX, O major OXO, X major XOX.</summary>
+    protected void ToBoard(params string[] options) {
+        ToGame(new[] { "PlayerO/Person", "type MinorBetQty 1" }.Concat(options).ToArray());
+        Run("Bet0", "Bet7", "Bet2", "Bet5", "Next");
+    }
+
+    /// <summary>Clicks every bet slot in turn, twice: with the default quantities, all the bets that a person places.</summary>
+    protected void BetEverySlot() {
+        for (int i = 0; i < 16; i++) {
+            Run("Bet" + i % 8);
+        }
+    }
+
     public void Dispose() {
         Directory.Delete(dir, true);
     }
