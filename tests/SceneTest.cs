@@ -66,7 +66,7 @@ public abstract class SceneTest : IDisposable {
         Run("Game", "Close", "Game");
     }
 
-    /// <summary>Both sides people, one bet of each kind: O minor OOO, X minor XXX, O major OXO, X major XOX.</summary>
+    /// <summary>Both sides people, one bet of each kind; with O first: O minor OOO, X minor XXX, O major OXO, X major XOX.</summary>
     protected void ToBoard(params string[] options) {
         ToGame(new[] { "PlayerO/Person", "type MinorBetQty 1" }.Concat(options).ToArray());
         Run("Bet0", "Bet7", "Bet2", "Bet5", "Next");
