@@ -313,6 +313,9 @@ public class Scene {
         }
     }
 
+    /// <summary>The frames run after each line.</summary>
+    public const int FramesPerLine = 2;
+
     public void Frame() {
         Engine.Frame(canvas);
     }
@@ -338,7 +341,10 @@ public class Scene {
         return null;
     }
 
-    /// <summary>One typed line: a button's name, "type NAME TEXT", or nothing; then a frame.</summary>
+    /// <summary>
+    /// One typed line: a button's name, "type NAME TEXT", or nothing; then the frames that pass before a
+    /// person can click again, so that a step one frame begins (Bet's stage change, Play's end) is finished.
+    /// </summary>
     public string Line(string line) {
         string said = null;
         if (line.StartsWith("type ")) {
@@ -348,7 +354,9 @@ public class Scene {
         else if (line.Trim() != "") {
             said = Click(line.Trim());
         }
-        Frame();
+        for (int i = 0; i < FramesPerLine; i++) {
+            Frame();
+        }
         return said;
     }
 

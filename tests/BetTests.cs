@@ -5,6 +5,8 @@ using Xunit;
 public class BetTests : SceneTest {
     int Count(BetType type, int player) => type.bet.Count(b => b == player);
 
+    int[] Slots(BetType type, int player) => Enumerable.Range(0, 8).Where(i => type.bet[i] == player).ToArray();
+
     [Fact]
     public void PersonAndComputerBetInTurn() {
         ToGame();
@@ -40,6 +42,16 @@ public class BetTests : SceneTest {
         Run("Play");
         Assert.Equal(4, Count(scene.minor, 1));
         Assert.False(Shown("Game/Bet/Play"));
+    }
+
+    [Fact]
+    public void ClickAfterComputersLastBetOfAStageFallsInTheNextStage() {
+        ToGame("FirstMove/X", "type MinorBetQty 1");
+        foreach (string line in new[] { "Bet5", "Bet6", "Bet7" }) {
+            scene.Line(line);
+        }
+        Assert.Equal(new[] { 5 }, Slots(scene.minor, -1));
+        Assert.Equal(new[] { 6 }, Slots(scene.major, -1));
     }
 
     [Fact]
