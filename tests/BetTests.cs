@@ -47,9 +47,7 @@ public class BetTests : SceneTest {
     [Fact]
     public void ClickAfterComputersLastBetOfAStageFallsInTheNextStage() {
         ToGame("FirstMove/X", "type MinorBetQty 1");
-        foreach (string line in new[] { "Bet5", "Bet6", "Bet7" }) {
-            scene.Line(line);
-        }
+        Run("Bet5", "Bet6", "Bet7");
         Assert.Equal(new[] { 5 }, Slots(scene.minor, -1));
         Assert.Equal(new[] { 6 }, Slots(scene.major, -1));
     }
