@@ -102,8 +102,7 @@ public class AIBoard
 		public void unPlayed (int num)
 		{
 				order--;
-				// move is cleared at index num, the cell number, not at the old order position.
-				move [num] = 0;
+				move [order + 1] = 0;
 				player [num] = 0;
 				prevTurn ();
 		}

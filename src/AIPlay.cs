@@ -233,7 +233,7 @@ public class AIPlay : MonoBehaviour {
 			posiBoards.Add (moveBoards [0]);
 			// The board kept at the front also matches itself, so every pass removes at least one
 			// entry and the loop ends.
-			moveBoards.RemoveAll (x => x.toFull (moveBoards [0].player) == true);
+			moveBoards.RemoveAll (x => x.toFull (posiBoards [posiBoards.Count - 1].player) == true);
 
 		} while (moveBoards.Count > 0);
 		countDupe = 0;

@@ -111,8 +111,9 @@ public class Help : MonoBehaviour {
         numEx = 0;
         iScreen4.sprite = backLightDark;
         trigram.color = Color.black;
-        // Only the last arrow needs hiding, since each earlier one is hidden as the next is shown.
-        triArrow[triArrow.Length - 1].gameObject.SetActive(false);
+        for (int i = 0; i < triArrow.Length; i++) {
+            triArrow[i].gameObject.SetActive(false);
+        }
         for (int i = 0; i < triText.Length; i++) {
             triText[i].gameObject.SetActive(false);
             triText[i].blink();

@@ -61,7 +61,7 @@ public class Play : MonoBehaviour {
 		if (compTurn && !compPause) {
 			// Checking for the end first stops the computer from moving on a board that is already
 			// won or full.
-			if (!isGameEnd (this)) {
+			if (winner == 0 && numPlay < 9) {
 			compTurn = false;
 			int numBox = -1;
 			

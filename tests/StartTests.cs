@@ -128,6 +128,7 @@ public class StartTests : SceneTest {
         Assert.True(File.Exists("TerminalPositions.xml"));
         int positions = scene.compPlay.posiBoards.Count;
         Assert.True(positions > 0);
+        Assert.Equal(positions, scene.compPlay.posiBoards.Select(b => string.Join(",", b.player)).Distinct().Count());
         scene.compPlay.restart();
         scene.compPlay.buildList(5);
         Assert.Equal(positions, scene.compPlay.posiWinBoards.Count + scene.compPlay.posLossBoards.Count);
