@@ -212,11 +212,11 @@ public class AIPlay : MonoBehaviour {
 	/// </summary>
 	public int compBestMove ()
 	{
-			int mag = 0;
+			int numBox = 0;
 			do {
-				mag = UnityEngine.Random.Range (0, 9);
-			} while (iBoard.isPlayed (mag) == true);
-			return mag;
+				numBox = UnityEngine.Random.Range (0, 9);
+			} while (iBoard.isPlayed (numBox) == true);
+			return numBox;
 		}
 
 	public void removeDupe ()

@@ -56,11 +56,11 @@ public class AIScore : MonoBehaviour {
 		totalScore = countPlayerBet (numPlayer);
 
 
-		int chAce = 0;
-		chAce = countTrigrams (numPlayer,numPlayer,numPlayer);
+		int numTrigram = 0;
+		numTrigram = countTrigrams (numPlayer,numPlayer,numPlayer);
 		// The line bonus is paid once, however many lines match. Each straight line is also
-		// counted in both directions, so one line makes chAce 2.
-		if (chAce != 0) {
+		// counted in both directions, so one line makes numTrigram 2.
+		if (numTrigram != 0) {
 			totalScore +=Options.t3Pts;
 		} 
 		

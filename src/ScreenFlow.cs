@@ -91,13 +91,13 @@ public class ScreenFlow : MonoBehaviour {
 	/// Each layer holds one screen. Showing a new one hides the previous occupant, and showing the
 	/// current one again changes nothing.
 	/// </summary>
-	private void showPress (Transform name, int layer)
+	private void showPress (Transform screen, int layer)
 	{
-		name.gameObject.SetActive (true);
+		screen.gameObject.SetActive (true);
 
-		if (name.gameObject != screenCurrent [layer].gameObject) {
+		if (screen.gameObject != screenCurrent [layer].gameObject) {
 			screenCurrent [layer].gameObject.SetActive (false);
-			screenCurrent [layer] = name;
+			screenCurrent [layer] = screen;
 		}
 	}
 	
@@ -105,9 +105,9 @@ public class ScreenFlow : MonoBehaviour {
 	/// Hides the screen and re-enables the screen at the layer below. It does not update
 	/// screenCurrent[layer].
 	/// </summary>
-	public void removePress (Transform name, int layer)
+	public void removePress (Transform screen, int layer)
 	{
-		name.gameObject.SetActive (false);
+		screen.gameObject.SetActive (false);
 		screenCurrent [(layer - 1)].gameObject.SetActive (true);
 		
 		
