@@ -47,7 +47,6 @@ public class AIPlay : MonoBehaviour {
 
 		// 1=EASY,2=MEDIUM,3=DIFFICULT
 		List<AIBoard> list = new List<AIBoard> ();
-		AIBoard newBoard = new AIBoard ();
 		int MIN = -10000;
 		int MAX = 10000;
 		// Level 1 is a random empty cell; 2 searches 4 plies and 3 searches 9. Any other level
@@ -64,7 +63,7 @@ public class AIPlay : MonoBehaviour {
 		}
 		int size = list.Count;
 		int index = UnityEngine.Random.Range(0,size);
-		newBoard = list[index];
+		AIBoard newBoard = list[index];
 		// Each leaf is the whole board at search depth, so move[order+1] is the first cell played
 		// after the current position.
 		return newBoard.move[iBoard.order+1];
@@ -100,8 +99,7 @@ public class AIPlay : MonoBehaviour {
 			compBoard.rank = -10000;
 			copyCompList.Add (compBoard);
 			for(int i = 0; i < 9; i++){
-				AIBoard newBoard = new AIBoard ();
-				newBoard = nowBoard.toClone ();
+				AIBoard newBoard = nowBoard.toClone ();
 				if (newBoard.isPlayed (i) == false) {
 					newBoard.toPlayed (i);
 					List<AIBoard>  tempList = compBestMove (newBoard, maxDepth - 1, alpha, beta, -maxPlayer);
@@ -125,8 +123,7 @@ public class AIPlay : MonoBehaviour {
 			compBoard.rank = 10000;
 			copyCompList.Add (compBoard);
 			for(int i = 0; i < 9; i++){
-				AIBoard newBoard = new AIBoard ();
-				newBoard = nowBoard.toClone ();
+				AIBoard newBoard = nowBoard.toClone ();
 				if (newBoard.isPlayed (i) == false) {
 					newBoard.toPlayed (i);
 					List<AIBoard>  temp = compBestMove (newBoard, maxDepth - 1, alpha, beta, -maxPlayer);
@@ -157,8 +154,7 @@ public class AIPlay : MonoBehaviour {
 				for (int i = 0; i < 9; i++) {
 
 					if (playBoards [j].isPlayed (i) == false) {
-						AIBoard newBoard = new AIBoard ();
-						newBoard = playBoards [j].toClone ();
+						AIBoard newBoard = playBoards [j].toClone ();
 						newBoard.toPlayed (i);
 
 						if (newBoard.isGameEnd () == true) {

@@ -51,13 +51,10 @@ public class AIScore : MonoBehaviour {
 
 	public int countTotalScore (int numPlayer)
 	{
-		int totalScore = 0;
-		
-		totalScore = countPlayerBet (numPlayer);
+		int totalScore = countPlayerBet (numPlayer);
 
 
-		int numTrigram = 0;
-		numTrigram = countTrigrams (numPlayer,numPlayer,numPlayer);
+		int numTrigram = countTrigrams (numPlayer,numPlayer,numPlayer);
 		// The line bonus is paid once, however many lines match. Each straight line is also
 		// counted in both directions, so one line makes numTrigram 2.
 		if (numTrigram != 0) {

@@ -316,18 +316,9 @@ public class Play : MonoBehaviour {
 	
 	public bool isWinner (Play play, int numPlayer)
 	{
-		int trioX =0;
-		int trioY = 0;
-		int trioZ = 0;
-		int trio = 0; 
-
-		trioX = numPlayer;
-		trioY = numPlayer;
-		trioZ = numPlayer;
-
 		// Passing the same value three times counts lines fully held by one side. With both
 		// reading directions counted, one full line gives 2.
-		trio = play.iScore.countTrigrams (trioX, trioY, trioZ);
+		int trio = play.iScore.countTrigrams (numPlayer, numPlayer, numPlayer);
 
 		if (trio != 0) {
 			play.winner = numPlayer;

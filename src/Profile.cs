@@ -87,8 +87,8 @@ public class Profile : MonoBehaviour {
 		
 		// An empty entry saves a fallback name for that slot. Tags other than P1 to P3 get no
 		// name.
-		if (inputName.text.ToString () != string.Empty) {
-			PlayerPrefs.SetString (profileName + " Profile Name", string.Empty + inputName.text);
+		if (inputName.text != string.Empty) {
+			PlayerPrefs.SetString (profileName + " Profile Name", inputName.text);
 		} else {
 			if (profileName == "P1") {
 				PlayerPrefs.SetString (profileName + " Profile Name", " Player 1");

@@ -58,13 +58,11 @@ public class Win : MonoBehaviour
         {
             continueMatch.text = "Continue...";
             numWinO = 0;
-            numScoreO = 0;
             numScoreO = countPlayerBet(1);
             if (play.winner == 1)
                 numScoreO += Options.t3Pts;
 
             numWinX = 0;
-            numScoreX = 0;
             numScoreX = countPlayerBet(-1);
             if (play.winner == -1)
                 numScoreX += Options.t3Pts;
@@ -226,10 +224,8 @@ public class Win : MonoBehaviour
     /// </summary>
     public int countTotalScore(int numPlayer)
     {
-        int totalScore = 0;
-        totalScore = countPlayerBet(numPlayer);
-        int numTrigram = 0;
-        numTrigram = score.countTrigrams(numPlayer, numPlayer, numPlayer);
+        int totalScore = countPlayerBet(numPlayer);
+        int numTrigram = score.countTrigrams(numPlayer, numPlayer, numPlayer);
         if (numTrigram != 0) totalScore += Options.t3Pts;
         return totalScore;
     }
