@@ -12,7 +12,7 @@ public class AIBet : MonoBehaviour
     public int compMove(int level, int firstMove, int numPlayer, BetType bet)
     {
         // Levels 1 to 3 pick a bet slot at random; Random.Range with ints excludes the upper
-        // bound, so slot 7 is never drawn here.
+        // bound, so any slot from 0 to 7 can be drawn here.
         if (level == 1 || level == 2 || level == 3) { return Random.Range(0, 8); }
         else if (level == 0)
         {
